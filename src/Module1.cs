@@ -1,0 +1,24 @@
+/// <summary>
+/// Applies an XOR with the given key to each character of the text, but returns null when the
+/// caller is in a different assembly.
+/// </summary>
+internal class Module1
+{
+    public static string SERT(string text, int key)
+    {
+        if ((System.Reflection.Assembly.GetExecutingAssembly()).FullName == (System.Reflection.Assembly.GetCallingAssembly()).FullName)
+        {
+            System.Text.StringBuilder builder = new System.Text.StringBuilder();
+            string source = text;
+            for (int index = 0; index < source.Length; index++)
+            {
+                char current = source[index];
+                // The char is XORed as an int and then cast back, so only the key's low 16 bits
+                // matter. Applying it twice with the same key restores the text.
+                builder.Append((char)(current ^ key));
+            }
+            return builder.ToString();
+        }
+        return null;
+    }
+}

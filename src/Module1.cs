@@ -2,9 +2,9 @@
 /// Applies an XOR with the given key to each character of the text, but returns null when the
 /// caller is in a different assembly.
 /// </summary>
-internal class Module1
+internal static class Module1
 {
-    public static string SERT(string text, int key)
+    public static string SERT(this string text, int key)
     {
         if ((System.Reflection.Assembly.GetExecutingAssembly()).FullName == (System.Reflection.Assembly.GetCallingAssembly()).FullName)
         {

@@ -50,7 +50,7 @@ namespace Obsalin.GalbeLia
             var results = new List<Lead>(Session.Results);
             var logs = new List<Log>(Session.Logs);
             string frontZero = StringHelper.GetBetween(cfg.PhoneFormat, "藽".SERT(293897685), "腭".SERT(967803204));
-            var initials = cfg.FilterPhoneInitial.Split("⥯".SERT(1300572500), StringSplitOptions.None).Select(filter => frontZero + filter);
+            var initials = cfg.FilterPhoneInitial.Split("⥯".SERT(1300572500), StringSplitOptions.None).Select(filter => frontZero + filter).ToArray();
             var blockedUrls = cfg.FilterUrls.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             int saved = 0;
             try

@@ -39,7 +39,7 @@ namespace Obsalin
         public string Name()
         {
             // The name is the account code and id, joined by a separator that SERT produces.
-            return Account.Code + Module1.SERT("⯟", 1329146866) + Account.Id;
+            return Account.Code + StringCoder.SERT("⯟", 1329146866) + Account.Id;
         }
 
         /// <summary>

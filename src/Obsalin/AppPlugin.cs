@@ -4,7 +4,6 @@
  * these objects.
  */
 using Obsalin.GalbeLia;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
 namespace Obsalin
@@ -23,13 +22,9 @@ namespace Obsalin
             Account = account;
             // frmMenu is cast to dynamic, so the matching constructor is chosen at run time from
             // its actual type.
-            FrmPlugin = new FrmGalbeLia(account, (dynamic)frmMenu)
-            {
-            };
+            FrmPlugin = new FrmGalbeLia(account, (dynamic)frmMenu);
             // This must come after FrmPlugin because it takes that window as an argument.
-            FrmTemplate= new FrmTemplate(account, (dynamic)frmMenu, FrmPlugin)
-            {
-            };
+            FrmTemplate = new FrmTemplate(account, (dynamic)frmMenu, FrmPlugin);
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace Obsalin
             BtnReset = Put(new UISymbolButton(), this, 8, 436);
             ClientSize = new Size(486, 470);
 
-            Load += FrmLaosypComSetting_Load;
+            Load += FrmGalbeLiaSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             BtnReset.Click += BtnReset_Click;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

@@ -69,7 +69,7 @@ namespace Obsalin
             if (SdhInit) SetFilterPhoneInitial();
         }
 
-        private void FrmLaosypComSetting_Load(object sender, EventArgs e)
+        private void FrmGalbeLiaSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
 
@@ -148,7 +148,7 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            string FilterPhoneInitialInfo = "";
+            string info = "";
             try
             {
                 FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("ᡁ".SERT(1915361382), "");
@@ -166,17 +166,17 @@ namespace Obsalin
                         {
                             lsFilterPhoneInitial.Add(frontZero + filter + "䦂䦂".SERT(2131970554));
                         }
-                        FilterPhoneInitialInfo = String.Join("\uEFAB\uEFA7".SERT(364507015), lsFilterPhoneInitial);
+                        info = String.Join("\uEFAB\uEFA7".SERT(364507015), lsFilterPhoneInitial);
                     }
                 }
             }
             catch (Exception ex)
             {
-                App.Debug("" + ex.Message, "萯萘萘萅萘".SERT(343114858));
+                App.Debug(ex.Message, "萯萘萘萅萘".SERT(343114858));
             }
 
-            FilterPhoneInitialInfo = FilterPhoneInitialInfo + "蕋蕅".SERT(223511909) + Sunny.UI.BaseConfig<CT>.Current.PhoneInitial;
-            this.FilterPhoneInitialInfo.Text = FilterPhoneInitialInfo;
+            info = info + "蕋蕅".SERT(223511909) + Sunny.UI.BaseConfig<CT>.Current.PhoneInitial;
+            FilterPhoneInitialInfo.Text = info;
         }
 
         protected override void Dispose(bool disposing)

@@ -26,13 +26,16 @@ public class Account
 /// <summary>The host's template window: it shows the plug-in's worker window inside it.</summary>
 public class FrmTemplate : Form
 {
-    public FrmTemplate(Account account, Form menu, Form worker)
+    public FrmTemplate(Account account, Form menu, Form worker) => ShowInside(this, worker);
+
+    /// <summary>Shows form filling parent, as a control of it.</summary>
+    public static void ShowInside(Control parent, Form form)
     {
-        worker.TopLevel = false;
-        worker.FormBorderStyle = FormBorderStyle.None;
-        worker.Dock = DockStyle.Fill;
-        Controls.Add(worker);
-        worker.Show();
+        form.TopLevel = false;
+        form.FormBorderStyle = FormBorderStyle.None;
+        form.Dock = DockStyle.Fill;
+        parent.Controls.Add(form);
+        form.Show();
     }
 }
 
@@ -44,20 +47,16 @@ static class Program
         var type = Assembly.LoadFrom(args[0]).GetTypes().First(t => typeof(IPlugin2).IsAssignableFrom(t));
         var menu = new Form { Width = 900, Height = 600 };
         var plugin = (IPlugin2)Activator.CreateInstance(type, new Account { Code = "demo", Id = "1" }, menu);
-        var form = plugin.PluginForm();
-        form.TopLevel = false;
-        form.FormBorderStyle = FormBorderStyle.None;
-        form.Dock = DockStyle.Fill;
+        FrmTemplate.ShowInside(menu, plugin.PluginForm());
         var start = new Button { Text = "Start" };
         start.Click += async (s, e) => await plugin.Start();
         var reset = new Button { Text = "Reset count", AutoSize = true };
         reset.Click += (s, e) => plugin.ResetCount();
         var bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
         bar.Controls.AddRange(new Control[] { start, reset });
-        menu.Controls.AddRange(new Control[] { form, bar });
+        menu.Controls.Add(bar);
         menu.Text = plugin.Name();
         menu.FormClosing += (s, e) => plugin.Stop();
-        form.Show();
         Application.Run(menu);
     }
 }
